@@ -74,8 +74,7 @@ namespace CD_Catalog {
             rgDirs = di.GetDirectories();
             foreach (DirectoryInfo dir in rgDirs) {
                 // The recursive call reads the Path field, so it is overwritten with each
-                // subfolder before descending; once a recursive scan finishes, Path holds the last
-                // subfolder visited, not the folder given to the constructor.
+                // subfolder before descending, and set back to this folder after the loop.
                 Path = dir.FullName;
             
                 ArrayList alist = new ArrayList();
@@ -86,6 +85,7 @@ namespace CD_Catalog {
                     files.Add( new FileData (fd.FullName, fd.Name, fd.Extension, fd.Length));
                 }
             }
+            Path = di.FullName;
             
             rgDirs = null;
             di = null;

@@ -34,9 +34,9 @@ namespace CD_Catalog
 
             foreach(string filePath in fileNames)
             {
-                // Only the part after the last backslash is kept, e.g. "C:\cds\list.txt" gives
-                // "list.txt".
-                temp = filePath.Split('\\');
+                // Only the part after the last backslash or slash is kept, e.g. "C:\cds\list.txt"
+                // or "/cds/list.txt" gives "list.txt".
+                temp = filePath.Split('\\', '/');
                 displayName = temp[temp.Length-1];
                 
                 sr = new StreamReader(filePath);
