@@ -77,8 +77,7 @@ namespace CD_Catalog {
                 // subfolder before descending, and set back to this folder after the loop.
                 Path = dir.FullName;
             
-                ArrayList alist = new ArrayList();
-                alist = getFiles();
+                ArrayList alist = getFiles();
                 
                 for(int i=0; i < alist.Count; i++) {
                     FileData fd = (FileData)alist[i];
