@@ -97,13 +97,13 @@ namespace CD_Catalog {
         /// never matches. An empty list keeps no files.
         /// </summary>
         private bool checkFile(string strExtension) {
-            bool found = true;
+            bool notFound = true;
             for(int i=0; i<Extensions.Count; i++) {
                 if (Extensions[i].ToString() == strExtension) {
-                    found = false;
+                    notFound = false;
                 }
             }
-            if(found) {
+            if(notFound) {
                 return false;
             }
 
